@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using CalvaNex;
+
+namespace Startup
+{
+	internal static class Program
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			// The program exits when Form1 closes, which timer3_Tick does.
+			Application.Run(new Form1());
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+using System.Runtime.CompilerServices;
+
+namespace ZenmeTix.Properties
+{
+	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	[DebuggerNonUserCode]
+	internal class Resources
+	{
+		private static ResourceManager resourceMan;
+
+		private static CultureInfo resourceCulture;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal Resources()
+		{
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		internal static ResourceManager ResourceManagerInstance
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (object.ReferenceEquals(Resources.resourceMan, null))
+				{
+					ResourceManager resourceManager = new ResourceManager("ZenmeTix.Properties.Resources", typeof(Resources).Assembly);
+					Resources.resourceMan = resourceManager;
+				}
+				return Resources.resourceMan;
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		internal static CultureInfo Culture
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return Resources.resourceCulture;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				Resources.resourceCulture = value;
+			}
+		}
+	}
+}
