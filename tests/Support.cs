@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -71,10 +74,38 @@ namespace Tests
         // The URL of a closed port on 127.0.0.1.
         public static string SiteDown()
         {
+            return "http://127.0.0.1:" + FreePort() + "/";
+        }
+
+        public static int FreePort()
+        {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             listener.Stop();
-            return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        // Runs the action, answering each message box it shows with the reply; returns their texts.
+        public static List<string> Answering(DialogResult reply, Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (box.GetType().Name == "MessageBoxForm" && box.DialogResult == DialogResult.None)
+                        {
+                            texts.Add(Field<string>(box, "msgbox_text"));
+                            box.DialogResult = reply;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
         }
 
         private static string TempFolder()
