@@ -73,15 +73,5 @@ namespace Tests
             string state = Run("0", ".quaredor_apache2.4=Running .quaredor_mysql=Running " + apachePort, "缓存清理", "timer2_Tick").state;
             Assert.Equal(restarted ? new[] { "net stop .quaredor_apacheport", "net start .quaredor_apacheport" } : new string[0], Support.Log(state));
         }
-
-        [Fact]
-        public void HandOverStartsOptimizationAndCloses()
-        {
-            string state = Support.FreshState();
-            var form = new quaredor_service.Form1();
-            Support.Call(form, "自动重启服务器");
-            Assert.True(form.IsDisposed);
-            Assert.Contains("quaredor_service_optimization.exe", Support.Log(state, "quaredor_service_optimization.exe"));
-        }
     }
 }

@@ -68,15 +68,5 @@ namespace Tests
             Assert.Equal(commands.Split('|').Where(c => c != ""), log);
             Assert.Equal(after, CalvaNex.Form1.FailureCount);
         }
-
-        [Fact]
-        public void HandOverStartsCalvaNexAndCloses()
-        {
-            string state = Support.FreshState();
-            var form = new CalvaNex.Form1();
-            Support.Call(form, "timer3_Tick");
-            Assert.True(form.IsDisposed);
-            Assert.Contains("CalvaNex.exe", Support.Log(state, "CalvaNex.exe"));
-        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -47,6 +48,18 @@ namespace Tests
                 Assert.Equal(mysql, mysqlBox.Text);
                 Assert.Equal(mysql == "", mysqlBox.Location.X == 688);
             }
+        }
+
+        [Theory]
+        [InlineData(typeof(CalvaNex.Form1), "timer3_Tick", "CalvaNex.exe")]
+        [InlineData(typeof(quaredor_service.Form1), "自动重启服务器", "quaredor_service_optimization.exe")]
+        public void HandOverStartsPartnerAndCloses(Type type, string handler, string partner)
+        {
+            string state = Support.FreshState();
+            var form = (Form)Activator.CreateInstance(type);
+            Support.Call(form, handler);
+            Assert.True(form.IsDisposed);
+            Assert.Contains(partner, Support.Log(state, partner));
         }
     }
 }
