@@ -103,7 +103,7 @@ namespace QUAREDOR_Pack
                     int a1 = text1.IndexOf(p1);
                     text1 = text1.Substring(0, a1 + 1);
 
-                    int start1 = text1.Replace(Environment.NewLine, "cw").Length - text1.Length + 1;
+                    int start1 = text1.Replace("\n", "cw").Length - text1.Length + 1;
 
 
                     int lineNumber = start1 - 1;
@@ -134,7 +134,7 @@ namespace QUAREDOR_Pack
                     int a2 = text2.IndexOf(p2);
                     text2 = text2.Substring(0, a2 + 1);
 
-                    int start2 = text2.Replace(Environment.NewLine, "cw").Length - text2.Length + 1;
+                    int start2 = text2.Replace("\n", "cw").Length - text2.Length + 1;
 
 
                     int lineNumber2 = start2 - 1;
@@ -164,7 +164,7 @@ namespace QUAREDOR_Pack
                     int a2 = text2.IndexOf(p2);
                     text2 = text2.Substring(0, a2 + 1);
 
-                    int start2 = text2.Replace(Environment.NewLine, "cw").Length - text2.Length + 1;
+                    int start2 = text2.Replace("\n", "cw").Length - text2.Length + 1;
 
 
                     int lineNumber2 = start2 - 1;
@@ -197,7 +197,7 @@ namespace QUAREDOR_Pack
                 int a1 = text1.IndexOf(p1);
                 text1 = text1.Substring(0, a1 + 1);
 
-                int start1 = text1.Replace(Environment.NewLine, "cw").Length - text1.Length + 1;
+                int start1 = text1.Replace("\n", "cw").Length - text1.Length + 1;
 
 
                 int lineNumber = start1 - 1;
@@ -228,7 +228,7 @@ namespace QUAREDOR_Pack
                 int a2 = text2.IndexOf(p2);
                 text2 = text2.Substring(0, a2 + 1);
 
-                int start2 = text2.Replace(Environment.NewLine, "cw").Length - text2.Length + 1;
+                int start2 = text2.Replace("\n", "cw").Length - text2.Length + 1;
 
 
                 int lineNumber2 = start2 - 1;
@@ -331,7 +331,7 @@ namespace QUAREDOR_Pack
                 int a1 = text1.IndexOf(p1);
                 text1 = text1.Substring(0, a1 + 1);
 
-                int start1 = text1.Replace(Environment.NewLine, "cw").Length - text1.Length + 1;
+                int start1 = text1.Replace("\n", "cw").Length - text1.Length + 1;
 
 
                 int lineNumber = start1 - 1;
@@ -360,7 +360,7 @@ namespace QUAREDOR_Pack
                 int a2 = text2.IndexOf(p2);
                 text2 = text2.Substring(0, a2 + 1);
 
-                int start2 = text2.Replace(Environment.NewLine, "cw").Length - text2.Length + 1;
+                int start2 = text2.Replace("\n", "cw").Length - text2.Length + 1;
 
 
                 int lineNumber2 = start2 - 1;
@@ -395,7 +395,7 @@ namespace QUAREDOR_Pack
             int a3 = text3.IndexOf(p3);
             text3 = text3.Substring(0, a3 + 1);
 
-            int start3 = text3.Replace(Environment.NewLine, "cw").Length - text3.Length + 1;
+            int start3 = text3.Replace("\n", "cw").Length - text3.Length + 1;
 
 
             int lineNumber3 = start3 - 1;
