@@ -7,11 +7,14 @@ namespace Tests
     {
         private const string Apache = "net stop .quaredor_apache2.4|net start .quaredor_apache2.4|net stop .quaredor_mysql|net start .quaredor_mysql|net stop .quaredor_nginx|net start .quaredor_nginx|net stop .quaredor_apache2.2|net start .quaredor_apache2.2";
 
+        // Whether timer2 was on again after the last pass.
+        private static bool checking;
+
         // One pass of timer2 over the given site list and switches; the commands it sent out.
-        private static string[] Check(string list, string zq = "0", string huishou = "0", string qiangli = "0", int failures = 0)
+        private static string[] Check(string list, string zq = "0", string huishou = "0", string qiangli = "0", int failures = 0, string seconds = "18")
         {
             string state = Support.FreshState();
-            Support.Write("quaredor/quaredor.com/zidong-wzdj-xiangying-sudu.ini", "18");
+            Support.Write("quaredor/quaredor.com/zidong-wzdj-xiangying-sudu.ini", seconds);
             Support.Write("quaredor/quaredor.com/zidong-wzdj-canshu-zq.ini", zq);
             Support.Write("quaredor/quaredor.com/zidong-wzdj-canshu-huishou.ini", huishou);
             Support.Write("quaredor/quaredor.com/zidong-wzdj-canshu-qiangli.ini", qiangli);
@@ -20,6 +23,7 @@ namespace Tests
             using (var form = new CalvaNex.Form1())
             {
                 Support.Call(form, "timer2_Tick");
+                checking = Support.Field<System.Windows.Forms.Timer>(form, "timer2").Enabled;
             }
             return Support.Log(state);
         }
@@ -29,6 +33,16 @@ namespace Tests
         {
             string list = "up|" + Support.SiteUp() + "|Nginx|a\ndown|" + Support.SiteDown() + "|Apache|b\n";
             Assert.Equal(Apache.Split('|'), Check(list));
+        }
+
+        [Theory]
+        [InlineData("18", 16)]
+        [InlineData("", 0)]
+        public void BlankLinesAndEmptySettingsLeaveTheGuardRunning(string seconds, int commands)
+        {
+            string list = "a|" + Support.SiteDown() + "|Apache|p\n\nb|" + Support.SiteDown() + "|Nginx|p\n";
+            Assert.Equal(commands, Check(list, seconds: seconds).Length);
+            Assert.True(checking);
         }
 
         [Theory]

@@ -60,141 +60,151 @@ namespace CalvaNex
 		private void timer2_Tick(object sender, EventArgs e)
 		{
 			// The timer is off while the sites are checked and the services restarted, so a slow
-			// pass cannot start a second one; it is turned back on only at the end.
+			// pass cannot start a second one; it is turned back on at the end, also after a pass that
+			// fails on a missing or empty file.
 			this.timer2.Enabled = false;
-			string[] array = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-xiangying-sudu.ini", Encoding.Default);
-			// The interval is read again on every pass, so changes to the ini take effect without
-			// a restart.
-			this.timer2.Interval = int.Parse(array[0] + "000");
-			string[] array2 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-zq.ini", Encoding.Default);
-			string[] array3 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-huishou.ini", Encoding.Default);
-			string[] array4 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-qiangli.ini", Encoding.Default);
-			using (StreamReader streamReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\bin\\quaredor.com-AutomaticMaintenance.quaredor"))
+			try
 			{
-				string text;
-				while ((text = streamReader.ReadLine()) != null)
+				string[] array = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-xiangying-sudu.ini", Encoding.Default);
+				// The interval is read again on every pass, so changes to the ini take effect without
+				// a restart.
+				this.timer2.Interval = int.Parse(array[0] + "000");
+				string[] array2 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-zq.ini", Encoding.Default);
+				string[] array3 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-huishou.ini", Encoding.Default);
+				string[] array4 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-qiangli.ini", Encoding.Default);
+				using (StreamReader streamReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\bin\\quaredor.com-AutomaticMaintenance.quaredor"))
 				{
-					string[] array5 = text.Split(new char[]
+					string text;
+					while ((text = streamReader.ReadLine()) != null)
 					{
-						'|'
-					});
-					// Each line holds fields split by '|': index 1 is the URL, 2 the server type,
-					// and 3 the IIS pool name. A line with fewer fields throws outside the try and
-					// ends the pass.
-					string text2 = array5[1];
-					try
-					{
-						WebRequest webRequest = WebRequest.Create(text2);
-						WebResponse response = webRequest.GetResponse();
-						response.Close();
-					}
-					catch
-					{
-						// The counter is static and never reset on success, so 61 failures in
-						// total, not in a row, lead to a reboot when the first line of the reboot
-						// ini is "1".
-						Form1.FailureCount++;
-						if (Form1.FailureCount > 60)
+						string[] array5 = text.Split(new char[]
 						{
-							Form1.FailureCount = 0;
-							if (array2[0] == "1")
-							{
-								Form1.RunCommands("shutdown/r");
-							}
+							'|'
+						});
+						// Each line holds fields split by '|': index 1 is the URL, 2 the server type,
+						// and 3 the IIS pool name. A line with fewer fields, such as a blank one, is skipped.
+						if (array5.Length < 3)
+						{
+							continue;
 						}
-
-						// Any server type other than Apache, Nginx or IIS only counts as a failure
-						// and restarts nothing.
-						if (array5[2] == "Apache")
+						string text2 = array5[1];
+						try
 						{
-							if (array3[0] == "1")
-							{
-								Form1.KillProcesses("php-cgi");
-							}
-							if (array4[0] == "1")
-							{
-								Form1.KillProcesses("php-cgi");
-								Form1.KillProcesses("rotatelogs");
-								Form1.KillProcesses("httpd");
-								Form1.KillProcesses("mysqld");
-							}
-							// Both web server variants, Nginx and MySQL are restarted, whichever
-							// one failed.
-							Form1.RunCommands(
-								"net stop .quaredor_apache2.4",
-								"net start .quaredor_apache2.4",
-								"net stop .quaredor_mysql",
-								"net start .quaredor_mysql",
-								"net stop .quaredor_nginx",
-								"net start .quaredor_nginx",
-								"net stop .quaredor_apache2.2",
-								"net start .quaredor_apache2.2");
+							WebRequest webRequest = WebRequest.Create(text2);
+							WebResponse response = webRequest.GetResponse();
+							response.Close();
 						}
-						else if (array5[2] == "Nginx")
+						catch
 						{
-							if (array3[0] == "1")
+							// The counter is static and never reset on success, so 61 failures in
+							// total, not in a row, lead to a reboot when the first line of the reboot
+							// ini is "1".
+							Form1.FailureCount++;
+							if (Form1.FailureCount > 60)
 							{
-								Form1.KillProcesses("php-cgi");
-							}
-							if (array4[0] == "1")
-							{
-								Form1.KillProcesses("php-cgi");
-								Form1.KillProcesses("nginx");
-								Form1.KillProcesses("phpwnmp");
-								Form1.KillProcesses("phpwnpService");
-								Form1.KillProcesses("phpwnmp_uninstall");
-								Form1.KillProcesses("mysqld");
-							}
-							Form1.RunCommands(
-								"net stop .quaredor_nginx",
-								"net start .quaredor_nginx",
-								"net stop .quaredor_mysql",
-								"net start .quaredor_mysql",
-								"net stop .quaredor_apache2.2",
-								"net start .quaredor_apache2.2",
-								"net stop .quaredor_apache2.4",
-								"net start .quaredor_apache2.4");
-						}
-						else if (array5[2] == "IIS")
-						{
-							Form1.iispanduancuowu = 1;
-							Form1.RunCommands(
-								"net stop W3SVC",
-								"net start W3SVC",
-								"net stop http /y & net start http & iisreset");
-							// Every pool listed in the file is recycled, not only the failing
-							// site's, and DefaultAppPool is recycled once per line.
-							if (Form1.iispanduancuowu == 1)
-							{
-								using (StreamReader streamReader2 = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\bin\\quaredor.com-AutomaticMaintenance.quaredor"))
+								Form1.FailureCount = 0;
+								if (array2[0] == "1")
 								{
-									string text3;
-									while ((text3 = streamReader2.ReadLine()) != null)
+									Form1.RunCommands("shutdown/r");
+								}
+							}
+
+							// Any server type other than Apache, Nginx or IIS only counts as a failure
+							// and restarts nothing.
+							if (array5[2] == "Apache")
+							{
+								if (array3[0] == "1")
+								{
+									Form1.KillProcesses("php-cgi");
+								}
+								if (array4[0] == "1")
+								{
+									Form1.KillProcesses("php-cgi");
+									Form1.KillProcesses("rotatelogs");
+									Form1.KillProcesses("httpd");
+									Form1.KillProcesses("mysqld");
+								}
+								// Both web server variants, Nginx and MySQL are restarted, whichever
+								// one failed.
+								Form1.RunCommands(
+									"net stop .quaredor_apache2.4",
+									"net start .quaredor_apache2.4",
+									"net stop .quaredor_mysql",
+									"net start .quaredor_mysql",
+									"net stop .quaredor_nginx",
+									"net start .quaredor_nginx",
+									"net stop .quaredor_apache2.2",
+									"net start .quaredor_apache2.2");
+							}
+							else if (array5[2] == "Nginx")
+							{
+								if (array3[0] == "1")
+								{
+									Form1.KillProcesses("php-cgi");
+								}
+								if (array4[0] == "1")
+								{
+									Form1.KillProcesses("php-cgi");
+									Form1.KillProcesses("nginx");
+									Form1.KillProcesses("phpwnmp");
+									Form1.KillProcesses("phpwnpService");
+									Form1.KillProcesses("phpwnmp_uninstall");
+									Form1.KillProcesses("mysqld");
+								}
+								Form1.RunCommands(
+									"net stop .quaredor_nginx",
+									"net start .quaredor_nginx",
+									"net stop .quaredor_mysql",
+									"net start .quaredor_mysql",
+									"net stop .quaredor_apache2.2",
+									"net start .quaredor_apache2.2",
+									"net stop .quaredor_apache2.4",
+									"net start .quaredor_apache2.4");
+							}
+							else if (array5[2] == "IIS")
+							{
+								Form1.iispanduancuowu = 1;
+								Form1.RunCommands(
+									"net stop W3SVC",
+									"net start W3SVC",
+									"net stop http /y & net start http & iisreset");
+								// Every pool listed in the file is recycled, not only the failing
+								// site's, and DefaultAppPool is recycled once per line.
+								if (Form1.iispanduancuowu == 1)
+								{
+									using (StreamReader streamReader2 = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\bin\\quaredor.com-AutomaticMaintenance.quaredor"))
 									{
-										string[] array7 = text3.Split(new char[]
+										string text3;
+										while ((text3 = streamReader2.ReadLine()) != null)
 										{
-											'|'
-										});
-										try
-										{
-											// Quotes are stripped because the name is wrapped in
-											// quotes on the appcmd command line.
-											string poolName = array7[3].Replace("\"", string.Empty);
-											Form1.RunAppCmd("stop apppool /apppool.name:\"" + poolName + "\"");
-											Form1.RunAppCmd("start apppool /apppool.name:\"" + poolName + "\"");
-											Form1.RunAppCmd("stop apppool /apppool.name:DefaultAppPool");
-											Form1.RunAppCmd("start apppool /apppool.name:DefaultAppPool");
-										}
-										catch
-										{
+											string[] array7 = text3.Split(new char[]
+											{
+												'|'
+											});
+											try
+											{
+												// Quotes are stripped because the name is wrapped in
+												// quotes on the appcmd command line.
+												string poolName = array7[3].Replace("\"", string.Empty);
+												Form1.RunAppCmd("stop apppool /apppool.name:\"" + poolName + "\"");
+												Form1.RunAppCmd("start apppool /apppool.name:\"" + poolName + "\"");
+												Form1.RunAppCmd("stop apppool /apppool.name:DefaultAppPool");
+												Form1.RunAppCmd("start apppool /apppool.name:DefaultAppPool");
+											}
+											catch
+											{
+											}
 										}
 									}
+									Form1.iispanduancuowu = 0;
 								}
-								Form1.iispanduancuowu = 0;
 							}
 						}
 					}
 				}
+			}
+			catch
+			{
 			}
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
