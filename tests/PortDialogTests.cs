@@ -70,6 +70,8 @@ namespace Tests
         [InlineData("numberytextBox1", "", "请输入端口号!", "")]
         [InlineData("textBox1", "8o", "端口号不正确!", "")]
         [InlineData("numberytextBox1", "70000", "端口号不正确!", "")]
+        [InlineData("textBox1", "80.5", "端口号不正确!", "")]
+        [InlineData("numberytextBox1", "3306.5", "端口号不正确!", "")]
         public void BadInputIsRefused(string box, string input, string message, string left)
         {
             Assert.Equal(new[] { message, left }, Save("1\n\n\n\nclearfirst\n", box, input));
@@ -85,20 +87,28 @@ namespace Tests
             listener.Start();
             string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             string state = Support.FreshState();
+            bool forced = reply == DialogResult.Yes;
             string folder = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(Support.Stubs);
             try
             {
                 var shown = Save("1\n\n\n\nclearfirst\n", box, port, reply);
-                Assert.Equal(new[] { "端口 " + port + " 可能被其他应用占用,确认强制修改?", reply == DialogResult.No ? "" : port }, shown);
+                string ask = "端口 " + port + " 可能被其他应用占用,确认强制修改?";
+                Assert.Equal(forced ? new[] { ask, "保存成功！", port } : new[] { ask, "" }, shown);
             }
             finally
             {
                 Directory.SetCurrentDirectory(folder);
                 listener.Stop();
             }
-            Assert.All(Files, file => Assert.Equal(Config.TrimEnd('\n').Split('\n'), Lines(file)));
-            bool forced = reply == DialogResult.Yes;
+            if (forced)
+            {
+                Assert.Equal("port=" + port + Comment, Lines("httpd.conf")[2]);
+            }
+            else
+            {
+                Assert.All(Files, file => Assert.Equal(Config.TrimEnd('\n').Split('\n'), Lines(file)));
+            }
             Assert.Equal(forced, Support.Log(state, forced ? "closeprot.bat" : null).Length == 1);
         }
 

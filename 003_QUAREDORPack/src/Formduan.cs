@@ -28,11 +28,11 @@ namespace QUAREDOR_Pack
             }
 
 
-            double pro1;
+            int pro1;
 
-            // A number is required first. The range check below uses float, so 0 through 65535
-            // inclusive passes.
-            if (double.TryParse(textBox1.Text, out pro1) == false)
+            // A whole number is required first, as the port check below parses it as an int. The
+            // range check uses float, so 0 through 65535 inclusive passes.
+            if (int.TryParse(textBox1.Text, out pro1) == false)
             {
                 MessageBox.Show("端口号不正确!", "系统消息");
 
@@ -80,7 +80,6 @@ namespace QUAREDOR_Pack
                 else
                 {
                     Process.Start(@".\tool\closeprot.bat");
-                    return;
                 }
 
             }
@@ -264,9 +263,9 @@ namespace QUAREDOR_Pack
                 return;
             }
 
-            double pro2;
+            int pro2;
 
-            if (double.TryParse(numberytextBox1.Text, out pro2) == false)
+            if (int.TryParse(numberytextBox1.Text, out pro2) == false)
             {
                 MessageBox.Show("端口号不正确!", "系统消息");
 
@@ -311,7 +310,6 @@ namespace QUAREDOR_Pack
                 else
                 {
                     Process.Start(@".\tool\closeprot.bat");
-                    return;
                 }
 
             }
