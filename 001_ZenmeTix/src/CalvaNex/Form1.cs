@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -26,13 +25,11 @@ namespace CalvaNex
 
 		private TextBox textBox1;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Form1()
 		{
 			this.InitializeComponent();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void timer3_Tick(object sender, EventArgs e)
 		{
 			// Every six hours (timer1 is set to 21600000 ms) this starts CalvaNex.exe and closes
@@ -41,7 +38,6 @@ namespace CalvaNex
 			this.Close();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Form1_Load(object sender, EventArgs e)
 		{
 			base.Hide();
@@ -56,7 +52,6 @@ namespace CalvaNex
 			Form1.KillProcesses("CalvaNex");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void timer2_Tick(object sender, EventArgs e)
 		{
 			// The timer is off while the sites are checked and the services restarted, so a slow
@@ -260,7 +255,6 @@ namespace CalvaNex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
@@ -270,7 +264,6 @@ namespace CalvaNex
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			this.components = new Container();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CalvaNex;
 
@@ -7,7 +6,6 @@ namespace Startup
 {
 	internal static class Program
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		[STAThread]
 		private static void Main()
 		{

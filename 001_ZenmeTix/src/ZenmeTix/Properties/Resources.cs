@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
-using System.Runtime.CompilerServices;
 
 namespace ZenmeTix.Properties
 {
@@ -15,7 +14,6 @@ namespace ZenmeTix.Properties
 
 		private static CultureInfo resourceCulture;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Resources()
 		{
 		}
@@ -23,7 +21,6 @@ namespace ZenmeTix.Properties
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		internal static ResourceManager ResourceManagerInstance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				if (object.ReferenceEquals(Resources.resourceMan, null))
@@ -38,12 +35,10 @@ namespace ZenmeTix.Properties
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		internal static CultureInfo Culture
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return Resources.resourceCulture;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				Resources.resourceCulture = value;

@@ -1,6 +1,5 @@
 using System.CodeDom.Compiler;
 using System.Configuration;
-using System.Runtime.CompilerServices;
 
 namespace ZenmeTix.Properties
 {
@@ -9,7 +8,6 @@ namespace ZenmeTix.Properties
 	{
 		private static Settings defaultInstance;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Settings()
 		{
 			Settings.defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
@@ -17,7 +15,6 @@ namespace ZenmeTix.Properties
 
 		public static Settings Default
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return Settings.defaultInstance;
