@@ -51,7 +51,7 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(typeof(CalvaNex.Form1), "timer3_Tick", "CalvaNex.exe")]
+        [InlineData(typeof(CalvaNex.Form1), "timer1_Tick", "CalvaNex.exe")]
         [InlineData(typeof(quaredor_service.Form1), "自动重启服务器", "quaredor_service_optimization.exe")]
         public void HandOverStartsPartnerAndCloses(Type type, string handler, string partner)
         {

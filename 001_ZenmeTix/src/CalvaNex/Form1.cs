@@ -19,7 +19,7 @@ namespace CalvaNex
 
 		private Timer timer1;
 
-		private NotifyIcon NotifyIcon;
+		private NotifyIcon notifyIcon1;
 
 		private Timer timer2;
 
@@ -30,7 +30,7 @@ namespace CalvaNex
 			this.InitializeComponent();
 		}
 
-		private void timer3_Tick(object sender, EventArgs e)
+		private void timer1_Tick(object sender, EventArgs e)
 		{
 			// Every six hours (timer1 is set to 21600000 ms) this starts CalvaNex.exe and closes
 			// this form, which ends the message loop.
@@ -42,13 +42,13 @@ namespace CalvaNex
 		{
 			base.Hide();
 			base.ShowInTaskbar = false;
-			this.NotifyIcon.Visible = true;
-			this.NotifyIcon.ShowBalloonTip(30, "提示信息", "QUAREDOR正在保护网站（出现意外将自动恢复）", ToolTipIcon.Info);
-			string[] array = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-xiangying-sudu.ini", Encoding.Default);
+			this.notifyIcon1.Visible = true;
+			this.notifyIcon1.ShowBalloonTip(30, "提示信息", "QUAREDOR正在保护网站（出现意外将自动恢复）", ToolTipIcon.Info);
+			string[] intervalLines = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-xiangying-sudu.ini", Encoding.Default);
 			// Appending "000" turns the seconds from the first line of the ini into milliseconds,
 			// so "18" gives 18000. An empty or non-numeric first line makes int.Parse throw.
-			this.timer2.Interval = int.Parse(array[0] + "000");
-			// Any running CalvaNex is killed at startup; timer3_Tick restarts it later.
+			this.timer2.Interval = int.Parse(intervalLines[0] + "000");
+			// Any running CalvaNex is killed at startup; timer1_Tick restarts it later.
 			Form1.KillProcesses("CalvaNex");
 		}
 
@@ -60,32 +60,32 @@ namespace CalvaNex
 			this.timer2.Enabled = false;
 			try
 			{
-				string[] array = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-xiangying-sudu.ini", Encoding.Default);
+				string[] intervalLines = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-xiangying-sudu.ini", Encoding.Default);
 				// The interval is read again on every pass, so changes to the ini take effect without
 				// a restart.
-				this.timer2.Interval = int.Parse(array[0] + "000");
-				string[] array2 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-zq.ini", Encoding.Default);
-				string[] array3 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-huishou.ini", Encoding.Default);
-				string[] array4 = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-qiangli.ini", Encoding.Default);
+				this.timer2.Interval = int.Parse(intervalLines[0] + "000");
+				string[] rebootSwitch = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-zq.ini", Encoding.Default);
+				string[] recycleSwitch = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-huishou.ini", Encoding.Default);
+				string[] forceSwitch = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\quaredor.com\\zidong-wzdj-canshu-qiangli.ini", Encoding.Default);
 				using (StreamReader streamReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\bin\\quaredor.com-AutomaticMaintenance.quaredor"))
 				{
-					string text;
-					while ((text = streamReader.ReadLine()) != null)
+					string line;
+					while ((line = streamReader.ReadLine()) != null)
 					{
-						string[] array5 = text.Split(new char[]
+						string[] fields = line.Split(new char[]
 						{
 							'|'
 						});
 						// Each line holds fields split by '|': index 1 is the URL, 2 the server type,
 						// and 3 the IIS pool name. A line with fewer fields, such as a blank one, is skipped.
-						if (array5.Length < 3)
+						if (fields.Length < 3)
 						{
 							continue;
 						}
-						string text2 = array5[1];
+						string url = fields[1];
 						try
 						{
-							WebRequest webRequest = WebRequest.Create(text2);
+							WebRequest webRequest = WebRequest.Create(url);
 							WebResponse response = webRequest.GetResponse();
 							response.Close();
 						}
@@ -98,7 +98,7 @@ namespace CalvaNex
 							if (Form1.FailureCount > 60)
 							{
 								Form1.FailureCount = 0;
-								if (array2[0] == "1")
+								if (rebootSwitch[0] == "1")
 								{
 									Form1.RunCommands("shutdown/r");
 								}
@@ -106,13 +106,13 @@ namespace CalvaNex
 
 							// Any server type other than Apache, Nginx or IIS only counts as a failure
 							// and restarts nothing.
-							if (array5[2] == "Apache")
+							if (fields[2] == "Apache")
 							{
-								if (array3[0] == "1")
+								if (recycleSwitch[0] == "1")
 								{
 									Form1.KillProcesses("php-cgi");
 								}
-								if (array4[0] == "1")
+								if (forceSwitch[0] == "1")
 								{
 									Form1.KillProcesses("php-cgi");
 									Form1.KillProcesses("rotatelogs");
@@ -131,13 +131,13 @@ namespace CalvaNex
 									"net stop .quaredor_apache2.2",
 									"net start .quaredor_apache2.2");
 							}
-							else if (array5[2] == "Nginx")
+							else if (fields[2] == "Nginx")
 							{
-								if (array3[0] == "1")
+								if (recycleSwitch[0] == "1")
 								{
 									Form1.KillProcesses("php-cgi");
 								}
-								if (array4[0] == "1")
+								if (forceSwitch[0] == "1")
 								{
 									Form1.KillProcesses("php-cgi");
 									Form1.KillProcesses("nginx");
@@ -156,7 +156,7 @@ namespace CalvaNex
 									"net stop .quaredor_apache2.4",
 									"net start .quaredor_apache2.4");
 							}
-							else if (array5[2] == "IIS")
+							else if (fields[2] == "IIS")
 							{
 								Form1.iispanduancuowu = 1;
 								Form1.RunCommands(
@@ -169,10 +169,10 @@ namespace CalvaNex
 								{
 									using (StreamReader streamReader2 = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "quaredor\\bin\\quaredor.com-AutomaticMaintenance.quaredor"))
 									{
-										string text3;
-										while ((text3 = streamReader2.ReadLine()) != null)
+										string poolLine;
+										while ((poolLine = streamReader2.ReadLine()) != null)
 										{
-											string[] array7 = text3.Split(new char[]
+											string[] poolFields = poolLine.Split(new char[]
 											{
 												'|'
 											});
@@ -180,7 +180,7 @@ namespace CalvaNex
 											{
 												// Quotes are stripped because the name is wrapped in
 												// quotes on the appcmd command line.
-												string poolName = array7[3].Replace("\"", string.Empty);
+												string poolName = poolFields[3].Replace("\"", string.Empty);
 												Form1.RunAppCmd("stop apppool /apppool.name:\"" + poolName + "\"");
 												Form1.RunAppCmd("start apppool /apppool.name:\"" + poolName + "\"");
 												Form1.RunAppCmd("stop apppool /apppool.name:DefaultAppPool");
@@ -267,20 +267,20 @@ namespace CalvaNex
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(Form1));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(Form1));
 			this.timer1 = new Timer(this.components);
-			this.NotifyIcon = new NotifyIcon(this.components);
+			this.notifyIcon1 = new NotifyIcon(this.components);
 			this.timer2 = new Timer(this.components);
 			this.textBox1 = new TextBox();
 			this.SuspendLayout();
 			this.timer1.Enabled = true;
 			this.timer1.Interval = 21600000;
-			this.timer1.Tick += this.timer3_Tick;
-			this.NotifyIcon.BalloonTipText = "quaredor网站保护(可在\"功能大全->服务器双重保护引擎\"里关闭)";
-			this.NotifyIcon.BalloonTipTitle = "quaredor网站保护(可在\"功能大全->服务器双重保护引擎\"里关闭)";
-			this.NotifyIcon.Icon = (Icon)componentResourceManager.GetObject("notifyIcon1.Icon");
-			this.NotifyIcon.Text = "quaredor网站保护(可在\"功能大全->服务器双重保护引擎\"里关闭)";
-			this.NotifyIcon.Visible = true;
+			this.timer1.Tick += this.timer1_Tick;
+			this.notifyIcon1.BalloonTipText = "quaredor网站保护(可在\"功能大全->服务器双重保护引擎\"里关闭)";
+			this.notifyIcon1.BalloonTipTitle = "quaredor网站保护(可在\"功能大全->服务器双重保护引擎\"里关闭)";
+			this.notifyIcon1.Icon = (Icon)resources.GetObject("notifyIcon1.Icon");
+			this.notifyIcon1.Text = "quaredor网站保护(可在\"功能大全->服务器双重保护引擎\"里关闭)";
+			this.notifyIcon1.Visible = true;
 			this.timer2.Enabled = true;
 			this.timer2.Interval = 18000;
 			this.timer2.Tick += this.timer2_Tick;

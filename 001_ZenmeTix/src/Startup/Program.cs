@@ -11,7 +11,7 @@ namespace Startup
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			// The program exits when Form1 closes, which timer3_Tick does.
+			// The program exits when Form1 closes, which timer1_Tick does.
 			Application.Run(new Form1());
 		}
 	}
