@@ -520,7 +520,6 @@ namespace quaredor_service
             }
             if (label4.Text == "MySQL未启动 [×]")
             {
-                string nowPathd1 = AppDomain.CurrentDomain.BaseDirectory;
                 if (dangwei[0] == "0")
                 {
                     Process p1 = new Process();
@@ -650,7 +649,6 @@ namespace quaredor_service
             }
             if (label3.Text == " 服务器未启动 [×]")
             {
-                string nowPathd1 = AppDomain.CurrentDomain.BaseDirectory;
                 if (dangwei[0] == "0")
                 {
                     Process p1 = new Process();
